@@ -1,0 +1,59 @@
+// Stand-in for the AdMob SDK: only the members the scripts call; each prints what it does.
+using System;
+
+namespace admob {
+	public enum AdPosition { TOP_LEFT, TOP_CENTER, TOP_RIGHT, MIDDLE_LEFT }
+
+	public class AdSize {
+		public static readonly AdSize Banner = new AdSize (320, 50);
+		public int width, height;
+
+		public AdSize (int width, int height) {
+			this.width = width;
+			this.height = height;
+		}
+	}
+
+	public class Admob {
+		static readonly Admob instance = new Admob ();
+		bool interstitial;
+
+		public static Admob Instance () {
+			return instance;
+		}
+
+		public void initAdmob (string bannerId, string interstitialId) {
+			Console.WriteLine ("AdMob: started");
+		}
+
+		public void showBannerRelative (AdSize size, AdPosition position, int marginY, string name) {
+			Console.WriteLine ("AdMob: banner " + name + " shown " + position);
+		}
+
+		public void removeBanner (string name) {
+			Console.WriteLine ("AdMob: banner " + name + " removed");
+		}
+
+		public void showNativeBannerRelative (AdSize size, AdPosition position, int marginY, string adUnitId, string name) {
+			Console.WriteLine ("AdMob: native banner " + name + " shown " + position);
+		}
+
+		public void removeNativeBanner (string name) {
+			Console.WriteLine ("AdMob: native banner " + name + " removed");
+		}
+
+		public void loadInterstitial () {
+			interstitial = true;
+			Console.WriteLine ("AdMob: interstitial loaded");
+		}
+
+		public bool isInterstitialReady () {
+			return interstitial;
+		}
+
+		public void showInterstitial () {
+			Console.WriteLine (interstitial ? "AdMob: interstitial shown" : "AdMob: no interstitial ready");
+			interstitial = false;
+		}
+	}
+}

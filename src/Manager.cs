@@ -219,19 +219,18 @@ public class Manager : MonoBehaviour {
 		    PS2.SetActive(true);
         }
 
-			// lastPosition only advances in this branch, so movement while Stand is true is added
-			// on the next frame the horse is not standing.
+			// lastPosition advances every frame, so movement while Stand is true never counts.
 			if (!this.gameObject.GetComponent<HorseController>().Stand) {
 				distanceNew = Vector3.Distance (this.transform.position, lastPosition);
 				PlayerPrefs.SetFloat ("distanceTravelled1", PlayerPrefs.GetFloat ("distanceTravelled1") + distanceNew);
 				distanceTravelled1 += Vector3.Distance (this.transform.position, lastPosition);
-				lastPosition = this.transform.position;
 				// Stored units divided by 100 give the km shown. Example: 250 units shows "2.50
 				// km". One label shows this session's distance, the other the saved total.
 				distance.text = string.Format ("{0:0.00} km", (distanceTravelled1 / 100));
 				distancetext.text = string.Format ("{0:0.00} km ", PlayerPrefs.GetFloat ("distanceTravelled1") / 100);
 				distanceTravelled = PlayerPrefs.GetFloat ("distanceTravelled1") / 100;
 			}
+			lastPosition = this.transform.position;
 
         // toggleanim() only increments, so the wrap here makes Index cycle 0, 1, 2.
         if (Index > 2)

@@ -16,7 +16,7 @@ namespace admob {
 
 	public class Admob {
 		static readonly Admob instance = new Admob ();
-		bool interstitial;
+		readonly Ads.Interstitial interstitial = new Ads.Interstitial ("AdMob");
 
 		public static Admob Instance () {
 			return instance;
@@ -43,17 +43,15 @@ namespace admob {
 		}
 
 		public void loadInterstitial () {
-			interstitial = true;
-			Console.WriteLine ("AdMob: interstitial loaded");
+			interstitial.Load ();
 		}
 
 		public bool isInterstitialReady () {
-			return interstitial;
+			return interstitial.ready;
 		}
 
 		public void showInterstitial () {
-			Console.WriteLine (interstitial ? "AdMob: interstitial shown" : "AdMob: no interstitial ready");
-			interstitial = false;
+			interstitial.Show ();
 		}
 	}
 }

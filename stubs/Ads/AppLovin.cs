@@ -2,7 +2,7 @@
 using System;
 
 public static class AppLovin {
-	static bool preloaded;
+	static readonly Ads.Interstitial interstitial = new Ads.Interstitial ("AppLovin");
 
 	public static void SetSdkKey (string key) {
 		Console.WriteLine ("AppLovin: key set");
@@ -13,16 +13,14 @@ public static class AppLovin {
 	}
 
 	public static void PreloadInterstitial () {
-		preloaded = true;
-		Console.WriteLine ("AppLovin: interstitial preloaded");
+		interstitial.Load ();
 	}
 
 	public static bool HasPreloadedInterstitial () {
-		return preloaded;
+		return interstitial.ready;
 	}
 
 	public static void ShowInterstitial () {
-		Console.WriteLine (preloaded ? "AppLovin: interstitial shown" : "AppLovin: no interstitial preloaded");
-		preloaded = false;
+		interstitial.Show ();
 	}
 }

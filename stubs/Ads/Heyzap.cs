@@ -11,20 +11,18 @@ namespace Heyzap {
 	}
 
 	public static class HZInterstitialAd {
-		static bool available;
+		static readonly Ads.Interstitial interstitial = new Ads.Interstitial ("Heyzap");
 
 		public static void Fetch () {
-			available = true;
-			Console.WriteLine ("Heyzap: interstitial fetched");
+			interstitial.Load ();
 		}
 
 		public static bool isAvailable () {
-			return available;
+			return interstitial.ready;
 		}
 
 		public static void show () {
-			Console.WriteLine (available ? "Heyzap: interstitial shown" : "Heyzap: no interstitial available");
-			available = false;
+			interstitial.Show ();
 		}
 	}
 }

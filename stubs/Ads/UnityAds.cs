@@ -3,20 +3,19 @@ using System;
 
 namespace UnityEngine.Advertisements {
 	public static class Advertisement {
-		static bool ready;
+		static readonly Ads.Interstitial interstitial = new Ads.Interstitial ("Unity Ads");
 
 		public static void Initialize (string gameId) {
-			ready = true;
 			Console.WriteLine ("Unity Ads: started");
+			interstitial.Load ();
 		}
 
 		public static bool IsReady () {
-			return ready;
+			return interstitial.ready;
 		}
 
 		public static void Show () {
-			Console.WriteLine (ready ? "Unity Ads: ad shown" : "Unity Ads: no ad ready");
-			ready = false;
+			interstitial.Show ();
 		}
 	}
 }

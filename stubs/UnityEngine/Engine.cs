@@ -7,7 +7,7 @@ using System.Reflection;
 
 namespace UnityEngine {
 	public static class Engine {
-		public const float frame = 0.02f;
+		const float frame = 0.02f;
 		public static readonly List<GameObject> objects = new List<GameObject> ();
 		static Action[] scenes;
 		static readonly List<Routine> routines = new List<Routine> ();
@@ -41,7 +41,7 @@ namespace UnityEngine {
 			for (int i = 0; i < Math.Round (seconds / frame); i++) Frame ();
 		}
 
-		public static void Frame () {
+		static void Frame () {
 			Time.deltaTime = frame * Time.timeScale;
 			foreach (var r in routines.ToArray ()) {
 				// A routine stops with its object, and waits in game time.
@@ -79,9 +79,14 @@ namespace UnityEngine {
 			routines.Add (r);
 		}
 
+		// As in the engine, a script's exception is logged and the frame goes on.
 		internal static void Call (Component c, string method, object value) {
 			var m = c.GetType ().GetMethod (method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-			if (m != null && c) m.Invoke (c, m.GetParameters ().Length == 0 ? null : new[] { value });
+			try {
+				if (m != null && c) m.Invoke (c, m.GetParameters ().Length == 0 ? null : new[] { value });
+			} catch (TargetInvocationException e) {
+				Debug.Log (e.InnerException);
+			}
 		}
 	}
 }

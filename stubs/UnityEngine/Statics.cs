@@ -84,7 +84,8 @@ namespace UnityEngine {
 		}
 
 		static void Set (string key, string value) {
-			Values ()[key] = value;
+			if (Values ().TryGetValue (key, out var old) && old == value) return;
+			values[key] = value;
 			File.WriteAllLines (path, values.Select (p => p.Key + " " + p.Value));
 		}
 

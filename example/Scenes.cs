@@ -56,7 +56,7 @@ public static class Scenes {
 		return script;
 	}
 
-	public static void Show () {
+	static void Show () {
 		Console.WriteLine ("scene {0}, time scale {1}, audio {2}", Application.loadedLevel, Time.timeScale, AudioListener.pause ? "paused" : "on");
 		foreach (var o in Engine.objects.Where (o => o.activeSelf)) {
 			var label = o.GetComponent<Text> ();
@@ -73,21 +73,24 @@ public static class Scenes {
 		return float.Parse (text, CultureInfo.InvariantCulture);
 	}
 
+	// One typed command: wait S, send OBJECT METHOD [OTHER], move OBJECT X Y Z or show.
+	public static void Command (string line) {
+		var w = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
+		try {
+			if (w.Length == 0) return;
+			else if (w[0] == "wait") Engine.Run (Number (w[1]));
+			else if (w[0] == "send") Find (w[1]).SendMessage (w[2], w.Length > 3 ? Find (w[3]).GetComponent<Collider> () : null);
+			else if (w[0] == "move") Find (w[1]).transform.position = new Vector3 (Number (w[2]), Number (w[3]), Number (w[4]));
+			else if (w[0] == "show") Show ();
+			else Console.WriteLine ("commands: wait S, send OBJECT METHOD [OTHER], move OBJECT X Y Z, show");
+		} catch (Exception e) {
+			Console.WriteLine (e.Message);
+		}
+	}
+
 	static void Main () {
 		Engine.Begin (All, 0);
 		string line;
-		while ((line = Console.ReadLine ()) != null) {
-			var w = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
-			try {
-				if (w.Length == 0) continue;
-				else if (w[0] == "wait") Engine.Run (Number (w[1]));
-				else if (w[0] == "send") Find (w[1]).SendMessage (w[2], w.Length > 3 ? Find (w[3]).GetComponent<Collider> () : null);
-				else if (w[0] == "move") Find (w[1]).transform.position = new Vector3 (Number (w[2]), Number (w[3]), Number (w[4]));
-				else if (w[0] == "show") Show ();
-				else Console.WriteLine ("commands: wait S, send OBJECT METHOD [OTHER], move OBJECT X Y Z, show");
-			} catch (Exception e) {
-				Console.WriteLine ((e.InnerException ?? e).Message);
-			}
-		}
+		while ((line = Console.ReadLine ()) != null) Command (line);
 	}
 }

@@ -10,12 +10,16 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 // One short test a job, typed as the example's commands into the example's scenes, then the rules they rest on.
-public class Jobs {
+public class Jobs : IDisposable {
 	readonly StringWriter log = new StringWriter ();
 
 	public Jobs () {
 		PlayerPrefs.path = Path.GetTempFileName ();
 		Console.SetOut (log);
+	}
+
+	public void Dispose () {
+		File.Delete (PlayerPrefs.path);
 	}
 
 	static void Begin (int scene, params string[] commands) {

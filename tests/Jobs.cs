@@ -46,6 +46,13 @@ public class Jobs : IDisposable {
 		return text;
 	}
 
+	// The level as a player reaches it: through Loading, which readies the ad networks.
+	void LevelThroughLoading () {
+		Loading.LeveltoLoad = 2;
+		Begin (0, "wait 4.1");
+		Printed ();
+	}
+
 	string[] AdsShown () {
 		return Regex.Matches (Printed (), @"\w[\w ]*: (interstitial|ad) shown").Select (m => m.Value).ToArray ();
 	}
@@ -180,8 +187,8 @@ public class Jobs : IDisposable {
 
 	[Fact]
 	public void RoundCountsDownThenFailsAndCompletesInTurnWithOneAdEach () {
-		Loading.LeveltoLoad = 2;
-		Begin (0, "wait 4.1", "wait 121");
+		LevelThroughLoading ();
+		Run ("wait 121");
 		Assert.True (Active ("three") && Active ("text"));
 		Run ("wait 2");
 		Assert.True (Active ("two") && !Active ("three"));
@@ -198,9 +205,7 @@ public class Jobs : IDisposable {
 
 	[Fact]
 	public void RoundAdsFallThroughToTheNextReadyNetwork () {
-		Loading.LeveltoLoad = 2;
-		Begin (0, "wait 4.1");
-		Printed ();
+		LevelThroughLoading ();
 		Run ("send Horse Pause", "send Horse Resume", "wait 128.1");
 		Assert.Equal (new[] { "Unity Ads: interstitial shown", "Heyzap: interstitial shown" }, AdsShown ());
 		Heyzap.HZInterstitialAd.Fetch ();
@@ -213,9 +218,7 @@ public class Jobs : IDisposable {
 
 	[Fact]
 	public void PauseMenuStopsTimeAndResumesRestartsOrLeaves () {
-		Loading.LeveltoLoad = 2;
-		Begin (0, "wait 4.1");
-		Printed ();
+		LevelThroughLoading ();
 		Run ("send Horse Pause");
 		var manager = GameObject.Find ("Horse").GetComponent<Manager> ();
 		float timer = manager.timer;

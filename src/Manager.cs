@@ -169,7 +169,7 @@ public class Manager : MonoBehaviour {
         //Unmount Button
         if(ismount==false)
         {
-			mount.SetActive (true);
+			mount.SetActive (PlayerTrigger.triggered);
             unmount.SetActive(false);
         }
         else if (mount)

@@ -139,13 +139,15 @@ public class Jobs : IDisposable {
 	[Fact]
 	public void CameraHintGivesWayToMountingAndMountingToggles () {
 		Begin (2, "wait 0.1");
-		Assert.True (Active ("cameratext") && Active ("hand") && !Active ("mounttext"));
-		Run ("move maincam 16 0 0", "wait 0.1");
-		Assert.True (!Active ("cameratext") && !Active ("hand") && Active ("mounttext"));
+		Assert.True (Active ("cameratext") && Active ("hand") && !Active ("mounttext") && !Active ("mount"));
+		Run ("move maincam 16 0 0", "send Player OnTriggerStay Horse", "wait 0.1");
+		Assert.True (!Active ("cameratext") && !Active ("hand") && Active ("mounttext") && Active ("mount"));
 		Run ("send Horse mountings", "wait 0.1");
 		Assert.True (!Active ("mounttext") && Active ("unmount") && !Active ("mount"));
 		Run ("send Horse mountings", "wait 0.1");
 		Assert.True (!Active ("unmount") && Active ("mount"));
+		Run ("send Player OnTriggerExit Horse", "wait 0.1");
+		Assert.False (Active ("mount"));
 	}
 
 	[Fact]

@@ -9,11 +9,11 @@ using Xunit;
 // The engine's state is static: one test at a time.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// One short test a job, typed as the example's commands into the example's scenes, then the rules they rest on.
-public class Jobs : IDisposable {
+// One short test for each thing a player does, typed as the example's commands into the example's scenes, then the rules they rest on.
+public class GameTests : IDisposable {
 	readonly StringWriter log = new StringWriter ();
 
-	public Jobs () {
+	public GameTests () {
 		PlayerPrefs.path = Path.GetTempFileName ();
 		Console.SetOut (log);
 	}
